@@ -53,17 +53,17 @@ namespace Vector.CANalyzer.Wlan
         }
 
         /// <summary>
-        /// Access RSS command count (2 bytes at offset 10)
+        /// Access RSS command count (2 bytes at offset 14)
         /// </summary>
         public ushort CommandCount
         {
             get
             {
-                return GetWord(10);
+                return GetWord(14);
             }
             set
             {
-                SetWord(10, value);
+                SetWord(14, value);
             }
         }
 
