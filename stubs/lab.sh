@@ -35,5 +35,6 @@ ip netns exec $dev mono "$device" --address 10.99.0.2 --serial 10001 --type 1 --
 ip netns exec $dev mono "$device" --address 10.99.0.3 --serial 10002 --type 2 --interfaces 1 --in-use \
   --channel 172 --bandwidth 20 --rate 12 --power 20 --mac 00:1A:2B:3C:4D:60 &
 sleep 2
+export RSS_LAB=1
 set +e
 ip netns exec $scan "$@"

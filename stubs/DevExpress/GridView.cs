@@ -222,7 +222,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         else
         {
-          gridColumn = new DataGridViewTextBoxColumn();
+          gridColumn = new DataGridViewColumn(new EditCell());
         }
         gridColumn.Name = column.Name;
         gridColumn.HeaderText = column.Caption;
@@ -236,10 +236,8 @@ namespace DevExpress.XtraGrid.Views.Grid
       grid.CellFormatting += OnCellFormatting;
       grid.CellPainting += OnCellPainting;
       grid.CellValidating += OnCellValidating;
-      grid.CellParsing += OnCellParsing;
       grid.CellValuePushed += OnCellValuePushed;
       grid.CellMouseUp += OnCellMouseUp;
-      grid.DataError += OnDataError;
       grid.SelectionChanged += OnGridSelectionChanged;
       IBindingList bindingList = list as IBindingList;
       if (bindingList != null)
@@ -391,15 +389,12 @@ namespace DevExpress.XtraGrid.Views.Grid
       }
     }
 
-    private void OnCellParsing(object sender, DataGridViewCellParsingEventArgs e)
-    {
-      e.Value = mEditValue;
-      e.ParsingApplied = true;
-    }
-
+    /// <summary>
+    /// Writes the value that passed OnCellValidating to the item
+    /// </summary>
     private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
     {
-      GetProperty(e.ColumnIndex).SetValue(mList[e.RowIndex], e.Value);
+      GetProperty(e.ColumnIndex).SetValue(mList[e.RowIndex], mEditValue);
       if (RowUpdated != null)
       {
         RowUpdated(this, new RowObjectEventArgs(e.RowIndex));
@@ -415,11 +410,6 @@ namespace DevExpress.XtraGrid.Views.Grid
       }
     }
 
-    private void OnDataError(object sender, DataGridViewDataErrorEventArgs e)
-    {
-      e.ThrowException = false;
-    }
-
     private void OnGridSelectionChanged(object sender, EventArgs e)
     {
       if (SelectionChanged != null)
@@ -431,9 +421,20 @@ namespace DevExpress.XtraGrid.Views.Grid
   }
 
   /// <summary>
+  /// A cell edited with a text box; OnCellValidating parses the edited text, not the grid
+  /// </summary>
+  internal class EditCell : DataGridViewTextBoxCell
+  {
+    public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+    {
+      return formattedValue;
+    }
+  }
+
+  /// <summary>
   /// A cell edited with a combo box
   /// </summary>
-  internal class ComboCell : DataGridViewTextBoxCell
+  internal class ComboCell : EditCell
   {
     public override Type EditType
     {
@@ -517,6 +518,17 @@ namespace DevExpress.XtraGrid.Views.Grid
     protected override void OnTextChanged(EventArgs e)
     {
       base.OnTextChanged(e);
+      NotifyChanged();
+    }
+
+    protected override void OnSelectedIndexChanged(EventArgs e)
+    {
+      base.OnSelectedIndexChanged(e);
+      NotifyChanged();
+    }
+
+    private void NotifyChanged()
+    {
       EditingControlValueChanged = true;
       if (EditingControlDataGridView != null)
       {
