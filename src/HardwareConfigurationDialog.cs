@@ -133,20 +133,15 @@ namespace Vector.CANalyzer.Wlan
 
     /// <summary>
     /// The timer runs every 200 ms and the count starts at kSearchTicks (10), so a scan lasts about
-    /// 2 seconds. Replies are still read on the last tick, after the search has stopped.
+    /// 2 seconds. Replies are read on every tick; the units found are merged on the last tick, when
+    /// their channel and hardware replies are in too, and then the search stops.
     /// </summary>
     private void OnSearchTimer(object sender, EventArgs e)
     {
       --mScannerTickCount;
-      if (mScannerTickCount <= 0)
-      {
-        DoStopSearch();
-        mDeviceGridView.Invalidate();
-      }
-
       mScanner.Receive();
 
-      Device[] units = mScanner.DetectedCommUnits;
+      Device[] units = (mScannerTickCount <= 0) ? mScanner.DetectedCommUnits : null;
       if (units != null)
       {
         foreach (Device d in units)
@@ -169,6 +164,12 @@ namespace Vector.CANalyzer.Wlan
 
           mDevices.Add(d);
         }
+      }
+
+      if (mScannerTickCount <= 0)
+      {
+        DoStopSearch();
+        mDeviceGridView.Invalidate();
       }
     }
 
