@@ -1,10 +1,13 @@
 namespace Vector.CANalyzer.Wlan.Tests
 {
   using System;
+  using System.Drawing;
   using System.IO;
   using System.Linq;
   using System.Net;
+  using System.Reflection;
   using System.Windows.Forms;
+  using Vector.CANalyzer.Wlan.Example;
   using Vector.CANalyzer.Wlan.HardwareConfiguration.Properties;
   using Xunit;
 
@@ -41,7 +44,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        App app = new App();
+        HostApplication app = new HostApplication();
         Device first = new Device(IPAddress.Parse("127.0.0.2"), Device.RssPort, 2, "4711", 3, true);
         first.DefaultRadioChannel = 180;
         first.DefaultTxPower = 23;
@@ -65,7 +68,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new App()))
+        using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new HostApplication()))
         {
           dialog.Show();
           Ui.Answer("AddDeviceDialog", add =>
@@ -90,7 +93,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        App app = new App();
+        HostApplication app = new HostApplication();
         app.WlanConfiguration.AllDevices = new[] { NewDevice("127.0.0.2", 1), NewDevice("127.0.0.3", 1), NewDevice("127.0.0.2", 2) };
         using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(app))
         {
@@ -111,7 +114,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        App app = new App();
+        HostApplication app = new HostApplication();
         Device first = NewDevice("127.0.0.2", 1);
         first.ApplicationChannel = 3;
         Device second = NewDevice("127.0.0.3", 1);
@@ -143,7 +146,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        App app = new App();
+        HostApplication app = new HostApplication();
         Device[] configured = { NewDevice("127.0.0.2", 1), NewDevice("127.0.0.3", 1) };
         app.WlanConfiguration.AllDevices = configured;
 
@@ -165,8 +168,16 @@ namespace Vector.CANalyzer.Wlan.Tests
       });
     }
 
+    /// <summary>
+    /// What F1 does on a form: raise its HelpRequested event
+    /// </summary>
+    private static void PressF1(Form form)
+    {
+      typeof(Control).GetMethod("OnHelpRequested", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new HelpEventArgs(Point.Empty) });
+    }
+
     [Fact]
-    public void HelpButtonsAskForTheirTopics()
+    public void HelpButtonsAndF1AskForTheirTopics()
     {
       TextWriter console = Console.Out;
       StringWriter output = new StringWriter();
@@ -175,13 +186,15 @@ namespace Vector.CANalyzer.Wlan.Tests
       {
         Ui.Run(() =>
         {
-          using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new App()))
+          using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new HostApplication()))
           using (AddDeviceDialog add = new AddDeviceDialog())
           {
             dialog.Show();
             Ui.Get<Button>(dialog, "mHelpButton").PerformClick();
+            PressF1(dialog);
             add.Show();
             Ui.Get<Button>(add, "mHelpButton").PerformClick();
+            PressF1(add);
           }
         });
       }
@@ -189,7 +202,7 @@ namespace Vector.CANalyzer.Wlan.Tests
       {
         Console.SetOut(console);
       }
-      Assert.Equal("Help topic 285" + Environment.NewLine + "Help topic 286" + Environment.NewLine, output.ToString());
+      Assert.Equal(new[] { "Help topic 285", "Help topic 285", "Help topic 286", "Help topic 286", "" }, output.ToString().Split('\n'));
     }
 
     [Fact]

@@ -6,6 +6,7 @@ namespace Vector.CANalyzer.Wlan.Tests
   using System.Linq;
   using System.Net;
   using System.Windows.Forms;
+  using Vector.CANalyzer.Wlan.Example;
   using Vector.CANalyzer.Wlan.HardwareConfiguration.Properties;
   using Xunit;
   using Xunit.Abstractions;
@@ -52,7 +53,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        App app = new App();
+        HostApplication app = new HostApplication();
         Device listed = new Device(IPAddress.Parse(Free), Device.RssPort, 2, string.Empty, 0, false);
         listed.DefaultRadioChannel = 174;
         listed.ApplicationChannel = 5;
@@ -85,7 +86,7 @@ namespace Vector.CANalyzer.Wlan.Tests
     {
       Ui.Run(() =>
       {
-        using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new App()))
+        using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(new HostApplication()))
         {
           dialog.Show();
           BindingList<Device> devices = Scan(dialog);

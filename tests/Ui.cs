@@ -11,22 +11,6 @@ namespace Vector.CANalyzer.Wlan.Tests
   using System.Windows.Forms;
 
   /// <summary>
-  /// The host's part, as the tests play it
-  /// </summary>
-  public class App : IWlanApplication
-  {
-    private WlanConfiguration mConfiguration = new WlanConfiguration();
-
-    public WlanConfiguration WlanConfiguration
-    {
-      get
-      {
-        return mConfiguration;
-      }
-    }
-  }
-
-  /// <summary>
   /// Drives forms as a user does: on a UI thread, through their controls, answering modal forms
   /// </summary>
   public static class Ui
