@@ -36,10 +36,7 @@ namespace DevExpress.XtraEditors.Controls
   {
     public EditorButton(ButtonPredefines kind)
     {
-      Kind = kind;
     }
-
-    public ButtonPredefines Kind { get; private set; }
   }
 
   public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);

@@ -226,7 +226,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         gridColumn.Name = column.Name;
         gridColumn.HeaderText = column.Caption;
-        gridColumn.Width = (column.MaxWidth > 0) ? Math.Min(column.Width, column.MaxWidth) : column.Width;
+        gridColumn.Width = column.Width;
         gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
         gridColumn.Tag = column;
         grid.Columns.Add(gridColumn);
@@ -250,7 +250,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>
     /// The text of a cell: its editor's text, then the CustomColumnDisplayText handlers
     /// </summary>
-    internal string GetDisplayText(GridColumn column, object value)
+    private string GetDisplayText(GridColumn column, object value)
     {
       CustomColumnDisplayTextEventArgs e = new CustomColumnDisplayTextEventArgs();
       e.Column = column;
