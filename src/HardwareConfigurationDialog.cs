@@ -63,14 +63,16 @@ namespace Vector.CANalyzer.Wlan
 
       NativeWindow parent = NativeWindow.FromHandle(parantWindowHandle);
 
-      HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(application);
-      result = dialog.ShowDialog(parent);
-
-      // Settings are written only when the dialog is confirmed. Cancel leaves the configuration
-      // unchanged.
-      if (result == DialogResult.OK)
+      using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(application))
       {
-        dialog.Save(application);
+        result = dialog.ShowDialog(parent);
+
+        // Settings are written only when the dialog is confirmed. Cancel leaves the configuration
+        // unchanged.
+        if (result == DialogResult.OK)
+        {
+          dialog.Save(application);
+        }
       }
 
       return result;
@@ -291,27 +293,29 @@ namespace Vector.CANalyzer.Wlan
 
     private void OnAddDevice(object sender, EventArgs e)
     {
-      AddDeviceDialog dialog = new AddDeviceDialog();
-      if (dialog.ShowDialog(ParentForm) == DialogResult.OK)
+      using (AddDeviceDialog dialog = new AddDeviceDialog())
       {
-        IPAddress address = dialog.Address;
-        int port = dialog.Port;
-        int numInterfaces = dialog.InterfaceCount;
-        // One row is added per interface, numbered from 1. An interface count of 0 adds nothing.
-        if (address != IPAddress.Any)
+        if (dialog.ShowDialog(ParentForm) == DialogResult.OK)
         {
-
-          for (int i = 1; i <= numInterfaces; ++i)
+          IPAddress address = dialog.Address;
+          int port = dialog.Port;
+          int numInterfaces = dialog.InterfaceCount;
+          // One row is added per interface, numbered from 1. An interface count of 0 adds nothing.
+          if (address != IPAddress.Any)
           {
-            Device device = new Device(address, port, i, string.Empty, 0, dialog.HasGNSS);
-            device.DefaultRadioChannel = dialog.DefaultRadioChannel;
-            device.DefaultBandwidth = dialog.DefaultBandwidth;
-            device.DefaultTxPower = dialog.DefaultTxPower;
-            device.DefaultDataRate = dialog.DefaultDataRate;
 
-            mDevices.Add(device);
+            for (int i = 1; i <= numInterfaces; ++i)
+            {
+              Device device = new Device(address, port, i, string.Empty, 0, dialog.HasGNSS);
+              device.DefaultRadioChannel = dialog.DefaultRadioChannel;
+              device.DefaultBandwidth = dialog.DefaultBandwidth;
+              device.DefaultTxPower = dialog.DefaultTxPower;
+              device.DefaultDataRate = dialog.DefaultDataRate;
 
-            mDeviceGridView.SelectRow(mDevices.IndexOf(device));
+              mDevices.Add(device);
+
+              mDeviceGridView.SelectRow(mDeviceGridView.GetRowHandle(mDevices.IndexOf(device)));
+            }
           }
         }
       }
@@ -328,7 +332,7 @@ namespace Vector.CANalyzer.Wlan
           // A selected row stands for one interface. Every row with the same IP address is shut
           // down, so all interfaces of that device are affected. A device listed under several
           // selected rows is sent the shutdown once per such row.
-          Device localSelectedDevice = this.mDevices[rowIndex];
+          Device localSelectedDevice = (Device)this.mDeviceGridView.GetRow(rowIndex);
           // Get all slots of the selected device and add them to the devices to be shut down
           foreach (Device affectedDevice in this.mDevices)
           {
@@ -353,7 +357,7 @@ namespace Vector.CANalyzer.Wlan
 
       foreach (var rowIndex in rows)
       {
-        Device localSelectedDevice = this.mDevices[rowIndex];
+        Device localSelectedDevice = (Device)this.mDeviceGridView.GetRow(rowIndex);
           // Get all slots of the selected device add add them to the devices to be removed
           foreach (Device affectedDevice in this.mDevices)
           {
@@ -396,7 +400,7 @@ namespace Vector.CANalyzer.Wlan
     {
       if (e.RowHandle >= 0)
       {
-        Device d = mDevices[e.RowHandle];
+        Device d = (Device)mDeviceGridView.GetRow(e.RowHandle);
         foreach (Device item in mDevices)
         {
           if ((item != d) && (item.ApplicationChannel == d.ApplicationChannel))
@@ -419,7 +423,7 @@ namespace Vector.CANalyzer.Wlan
       // mDevices.
       if ((e.Column == mIdColumn) && (e.RowHandle < mDevices.Count))
       {
-        Device d = mDevices[e.RowHandle];
+        Device d = (Device)mDeviceGridView.GetRow(e.RowHandle);
         Image icon = (d.Available == Device.Availability.Available) ?
           Resources.AvailableDeviceState : Resources.DefaultDeviceState;
         DrawIconCell(icon, e);

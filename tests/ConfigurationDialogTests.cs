@@ -94,7 +94,7 @@ namespace Vector.CANalyzer.Wlan.Tests
       Ui.Run(() =>
       {
         HostApplication app = new HostApplication();
-        app.WlanConfiguration.AllDevices = new[] { NewDevice("127.0.0.2", 1), NewDevice("127.0.0.3", 1), NewDevice("127.0.0.2", 2) };
+        app.WlanConfiguration.AllDevices = new[] { NewDevice("127.0.0.2", 1), NewDevice("127.0.0.4", 1), NewDevice("127.0.0.2", 2), NewDevice("127.0.0.3", 1) };
         using (HardwareConfigurationDialog dialog = new HardwareConfigurationDialog(app))
         {
           dialog.Show();
@@ -103,8 +103,14 @@ namespace Vector.CANalyzer.Wlan.Tests
           Assert.False(Ui.Get<Button>(dialog, "mRemoveButton").Enabled);
 
           Remove(dialog, 2);
+          Assert.Equal(2, grid.RowCount);
+          Assert.Equal("127.0.0.4", RowTexts(grid, 0)[2]);
+
+          // sorted by address, the rows no longer stand in list order
+          Ui.ClickHeader(grid, "mAddressColumn");
+          Remove(dialog, 0);
           Assert.Equal(1, grid.RowCount);
-          Assert.Equal("127.0.0.3", RowTexts(grid, 0)[2]);
+          Assert.Equal("127.0.0.4", RowTexts(grid, 0)[2]);
         }
       });
     }
@@ -137,6 +143,13 @@ namespace Vector.CANalyzer.Wlan.Tests
           Assert.Equal(Resources.MacIdInvalid, grid.Rows[1].ErrorText);
           Assert.Equal(0x0a, second.DefaultMacId[0]);
           grid.CancelEdit();
+
+          // sorted by address descending, the first device stands in the second row
+          Ui.ClickHeader(grid, "mAddressColumn");
+          Ui.ClickHeader(grid, "mAddressColumn");
+          Assert.True(Edit(grid, 1, "mApplicationChannelColumn", "Ath 3"));
+          Assert.Equal(3, first.ApplicationChannel);
+          Assert.Equal(0, second.ApplicationChannel);
         }
       });
     }

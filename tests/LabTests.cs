@@ -91,8 +91,14 @@ namespace Vector.CANalyzer.Wlan.Tests
           dialog.Show();
           BindingList<Device> devices = Scan(dialog);
           DataGridView grid = Ui.Get<DataGridView>(dialog, "mDeviceGridControl");
+          // sorted by address so that the device's row is not its list index
+          Ui.ClickHeader(grid, "mAddressColumn");
+          if (devices[grid.RowCount - 1].IPAddressString == InUse)
+          {
+            Ui.ClickHeader(grid, "mAddressColumn");
+          }
           grid.ClearSelection();
-          grid.Rows[devices.IndexOf(Find(devices, InUse, 1))].Selected = true;
+          grid.Rows.Cast<DataGridViewRow>().Single(r => ConfigurationDialogTests.RowTexts(grid, r.Index)[2] == InUse).Selected = true;
 
           string message = null;
           Ui.Answer("MessageBoxForm", box =>

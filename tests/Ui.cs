@@ -69,6 +69,15 @@ namespace Vector.CANalyzer.Wlan.Tests
     }
 
     /// <summary>
+    /// What a click on a column header does: raise the grid's ColumnHeaderMouseClick event
+    /// </summary>
+    public static void ClickHeader(DataGridView grid, string column)
+    {
+      DataGridViewCellMouseEventArgs click = new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+      typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { click });
+    }
+
+    /// <summary>
     /// The text of a message box
     /// </summary>
     public static string MessageText(Form messageBox)

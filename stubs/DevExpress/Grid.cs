@@ -1,8 +1,8 @@
 // Stand-in for the DevExpress XtraGrid grid control and its grid view; the real control is not to
 // be had here. Only the members that the configuration dialog calls exist, and the work is handed
-// on to the WinForms DataGridView: one row per item of the bound list, in list order, a column per
-// visible GridColumn, cell texts through the editors and the view's events, edits written back to
-// the item.
+// on to the WinForms DataGridView: one row per item of the bound list, in list order or sorted by a
+// clicked column header, a column per visible GridColumn, cell texts through the editors and the
+// view's events, edits written back to the item.
 namespace DevExpress.Data
 {
   using System;

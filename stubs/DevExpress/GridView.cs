@@ -1,7 +1,8 @@
 // Stand-in for the DevExpress XtraGrid grid view; the real control is not to be had here. It
-// hands its work on to the DataGridView of its GridControl (see Grid.cs): rows by list index,
-// columns by VisibleIndex, texts through the editors and CustomColumnDisplayText, edits through
-// ParseEditValue and ValidatingEditor into the item, then RowUpdated.
+// hands its work on to the DataGridView of its GridControl (see Grid.cs): rows in list order or
+// sorted by the column whose header was clicked, columns by VisibleIndex, texts through the
+// editors and CustomColumnDisplayText, edits through ParseEditValue and ValidatingEditor into the
+// item, then RowUpdated.
 namespace DevExpress.XtraGrid.Views.Grid
 {
   using System;
@@ -104,6 +105,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     private IList mList;
     private PropertyDescriptorCollection mProperties;
     private object mEditValue;
+    private int[] mOrder;
+    private GridColumn mSortColumn;
+    private bool mSortDescending;
     #endregion
 
     public GridView()
@@ -190,7 +194,23 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
 
     /// <summary>
-    /// The selected row handles (list indexes), in ascending order
+    /// The item shown in a row
+    /// </summary>
+    public object GetRow(int rowHandle)
+    {
+      return mList[mOrder[rowHandle]];
+    }
+
+    /// <summary>
+    /// The row that shows the list item of the given index
+    /// </summary>
+    public int GetRowHandle(int dataSourceIndex)
+    {
+      return Array.IndexOf(mOrder, dataSourceIndex);
+    }
+
+    /// <summary>
+    /// The selected row handles, in ascending order
     /// </summary>
     public int[] GetSelectedRows()
     {
@@ -229,6 +249,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         gridColumn.Width = column.Width;
         gridColumn.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
         gridColumn.Tag = column;
+        gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
         grid.Columns.Add(gridColumn);
       }
 
@@ -239,12 +260,33 @@ namespace DevExpress.XtraGrid.Views.Grid
       grid.CellValuePushed += OnCellValuePushed;
       grid.CellMouseUp += OnCellMouseUp;
       grid.SelectionChanged += OnGridSelectionChanged;
+      grid.ColumnHeaderMouseClick += OnColumnHeaderMouseClick;
       IBindingList bindingList = list as IBindingList;
       if (bindingList != null)
       {
         bindingList.ListChanged += OnListChanged;
       }
+      Sort();
       grid.RowCount = list.Count;
+    }
+
+    /// <summary>
+    /// Orders the rows by the sort column's values (by their texts where the values do not compare)
+    /// </summary>
+    private void Sort()
+    {
+      IEnumerable<int> order = Enumerable.Range(0, mList.Count);
+      if (mSortColumn != null)
+      {
+        PropertyDescriptor property = mProperties.Find(mSortColumn.FieldName, false);
+        Func<int, object> key = i =>
+        {
+          object value = property.GetValue(mList[i]);
+          return (value as IComparable) ?? GetDisplayText(mSortColumn, value);
+        };
+        order = mSortDescending ? order.OrderByDescending(key) : order.OrderBy(key);
+      }
+      mOrder = order.ToArray();
     }
 
     /// <summary>
@@ -277,6 +319,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     #region Event handling
     private void OnListChanged(object sender, ListChangedEventArgs e)
     {
+      Sort();
       if (mGrid.RowCount != mList.Count)
       {
         mGrid.RowCount = mList.Count;
@@ -288,7 +331,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
       if (e.RowIndex < mList.Count)
       {
-        e.Value = GetProperty(e.ColumnIndex).GetValue(mList[e.RowIndex]);
+        e.Value = GetProperty(e.ColumnIndex).GetValue(GetRow(e.RowIndex));
       }
     }
 
@@ -394,7 +437,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// </summary>
     private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
     {
-      GetProperty(e.ColumnIndex).SetValue(mList[e.RowIndex], mEditValue);
+      GetProperty(e.ColumnIndex).SetValue(GetRow(e.RowIndex), mEditValue);
       if (RowUpdated != null)
       {
         RowUpdated(this, new RowObjectEventArgs(e.RowIndex));
@@ -408,6 +451,23 @@ namespace DevExpress.XtraGrid.Views.Grid
       {
         mGrid.BeginEdit(true);
       }
+    }
+
+    /// <summary>
+    /// A click on a header sorts by its column, ascending first, then the other way round
+    /// </summary>
+    private void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      GridColumn column = GetColumn(e.ColumnIndex);
+      mSortDescending = (column == mSortColumn) && !mSortDescending;
+      mSortColumn = column;
+      foreach (DataGridViewColumn gridColumn in mGrid.Columns)
+      {
+        gridColumn.HeaderCell.SortGlyphDirection = (gridColumn.Index != e.ColumnIndex) ? SortOrder.None
+          : mSortDescending ? SortOrder.Descending : SortOrder.Ascending;
+      }
+      Sort();
+      mGrid.Invalidate();
     }
 
     private void OnGridSelectionChanged(object sender, EventArgs e)
