@@ -135,6 +135,10 @@ namespace Vector.CANalyzer.Wlan
 				{
 					ipString = addressString.Substring(0, i);
 					int port = System.Convert.ToInt32(addressString.Substring(i+1));
+					if (port < IPEndPoint.MinPort || port > IPEndPoint.MaxPort)
+					{
+						throw new FormatException();
+					}
 				}
 				else
 				{

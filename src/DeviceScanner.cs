@@ -63,15 +63,17 @@ namespace Vector.CANalyzer.Wlan
         {
             try
             {
-                UdpClient client = new UdpClient();
-                // The halt command needs 16 header bytes plus 4, so a capacity of 100 leaves ample
-                // room.
-                RssPacket packet = new RssPacket(100);
-                packet.Init();
-                packet.AddCommand(RssPacket.Command.Halt);
-                // The client is created without a bind, so the system chooses the outgoing
-                // interface and port.
-                client.Send(packet.Data, packet.DataLength, new IPEndPoint(device.IPAddress, Device.RssPort));
+                using (UdpClient client = new UdpClient())
+                {
+                    // The halt command needs 16 header bytes plus 4, so a capacity of 100 leaves
+                    // ample room.
+                    RssPacket packet = new RssPacket(100);
+                    packet.Init();
+                    packet.AddCommand(RssPacket.Command.Halt);
+                    // The client is created without a bind, so the system chooses the outgoing
+                    // interface and port.
+                    client.Send(packet.Data, packet.DataLength, new IPEndPoint(device.IPAddress, Device.RssPort));
+                }
             }
             catch (SocketException)
             {
@@ -136,15 +138,16 @@ namespace Vector.CANalyzer.Wlan
                                 if (ip.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(ip))
                                 {
                                     // for each valid IP address create a UDP client and store it in a temporary list.
+                                    UdpClient udpClient = null;
                                     try
                                     {
                                         // Binding to port 0 lets the system pick a free local
                                         // port; replies come back to this port, which is why the
                                         // same client is kept for Receive.
-                                        UdpClient udpClient = new UdpClient(new IPEndPoint(ip, 0));
+                                        udpClient = new UdpClient(new IPEndPoint(ip, 0));
 
                                         // send RSS scan request to broadcast address
-                                        IPAddress subnetMask = ipProperties.UnicastAddresses[0].IPv4Mask;
+                                        IPAddress subnetMask = uip.IPv4Mask;
                                         // Without a mask no broadcast can be derived; the client
                                         // is then neither sent on nor kept.
                                         if (subnetMask != null)
@@ -174,6 +177,14 @@ namespace Vector.CANalyzer.Wlan
                                     catch (SocketException)
                                     {
                                         // do not use the client, if it throws an exception
+                                    }
+                                    finally
+                                    {
+                                        // a client that is not kept for Receive is closed
+                                        if ((udpClient != null) && !activeClients.Contains(udpClient))
+                                        {
+                                            udpClient.Close();
+                                        }
                                     }
                                 }
                             }
@@ -285,7 +296,9 @@ namespace Vector.CANalyzer.Wlan
                         // Scan response
                         case RssPacket.Command.ScanResp:
                             // Be careful to check the length. May be a faulty or incomplete packet.
-                            if (command.Length >= 8)
+                            // A unit that answered already, through another client or twice, is
+                            // not entered again.
+                            if (command.Length >= 8 && !this.mDetectedUnits.Exists(d => d.IPAddress.ToString() == address.ToString()))
                             {
                                 byte deviceType = command.GetByte(0);
                                 bool inUse = (command.GetByte(1) & 1) != 0;

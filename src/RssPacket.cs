@@ -178,10 +178,10 @@ namespace Vector.CANalyzer.Wlan
             // Be careful to check the length. May be a faulty or incomplete packet.
             if (result != null)
             {
-                // A length of 4 or less is rejected, which also stops an endless loop on a zero
-                // length; commands reaching past the data end are dropped along with all after
-                // them.
-                if (result.Length <= 4 || (result.Length + result.Offset) > mDataLength)
+                // A length below the 4-byte command header is rejected, which also stops an endless
+                // loop on a zero length; commands reaching past the data end are dropped along with
+                // all after them.
+                if (result.Length < 4 || (result.Length + result.Offset) > mDataLength)
                 {
                     result = null;
                 }
@@ -346,7 +346,7 @@ namespace Vector.CANalyzer.Wlan
             for (int pos = fromOffset; pos < toOffset; pos++)
             {
                 // do not read out of range
-                if (pos < mPacket.DataLength)
+                if (mOffset + 4 + pos < mPacket.DataLength)
                 {
                     // Each byte is taken as one character, which suits single-byte text only.
                     strBuilder.Append((char)GetByte(pos));

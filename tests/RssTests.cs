@@ -68,11 +68,14 @@ namespace Vector.CANalyzer.Wlan.Tests
     [Fact]
     public void NextCommandStopsAtAShortOrOverlongCommand()
     {
-      RssPacket shortNext = Packet(new object[] { RssPacket.Command.MacIdReq, 1, 0 }, new object[] { RssPacket.Command.HardwareReq });
-      RssCommand first = shortNext.NextCommand(null);
+      RssPacket bare = Packet(new object[] { RssPacket.Command.MacIdReq, 1, 0 }, new object[] { RssPacket.Command.HardwareReq }, new object[] { RssPacket.Command.ScanReq });
+      RssCommand first = bare.NextCommand(null);
       Assert.Equal(RssPacket.Command.MacIdReq, first.Command);
       Assert.Equal(1, first.GetByte(0));
-      Assert.Null(shortNext.NextCommand(first));
+      Assert.Equal(RssPacket.Command.ScanReq, bare.NextCommand(bare.NextCommand(first)).Command);
+
+      bare.Data[23] = 3;
+      Assert.Null(bare.NextCommand(first));
 
       RssPacket overlong = Packet(new object[] { RssPacket.Command.MacIdReq, 1, 0 }, new object[] { RssPacket.Command.MacIdRsp, 1 });
       overlong.Data[23] = 9;
